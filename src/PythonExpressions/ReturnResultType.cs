@@ -1,0 +1,8 @@
+namespace PythonExpressions
+{
+    public enum ReturnResultType
+    {
+        String,
+        Double
+    }
+}
