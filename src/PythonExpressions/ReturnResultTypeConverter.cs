@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace PythonExpressions
+{
+    public class ReturnResultTypeConverter : EnumConverter
+    {
+        public ReturnResultTypeConverter() : base(typeof(ReturnResultType))
+        {
+        }
+    }
+}
