@@ -68,7 +68,7 @@ namespace PythonExpressions
             }
             catch (Exception)
             {
-                return Binding.DoNothing;
+                throw;
             }
 
             return Binding.DoNothing;
