@@ -38,7 +38,7 @@ namespace PythonExpressions
                         Expression = Expression.Replace("[", "{");
                         Expression = Expression.Replace("]", "}");
 
-                        string result = string.Format(Expression, values);
+                        string result = string.Format(CultureInfo.InvariantCulture, Expression, values);
 
                         var engine = PythonSingleton.Instance.ScriptEngine;
 
